@@ -1,0 +1,20 @@
+using Gartetix.GartetixX.Tools;
+
+namespace Gartetix.GartetixX.Crypto
+{
+    public static class PasswordHash
+    {
+        public static string CreateHash(string aPassword) { return StringTools.GetSHA512Hash(aPassword); }
+
+        public static bool ValidatePassword(string aPassword, string aCorrectHash)
+        {
+            string testHash = CreateHash(aPassword); 
+            return aCorrectHash == testHash;
+        }
+
+        public static bool ValidatePasswordHash(string aPasswordHash, string aCorrectHash)
+        {
+         	return aCorrectHash == aPasswordHash;
+        }
+    }
+}
