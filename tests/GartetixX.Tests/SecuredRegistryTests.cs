@@ -50,11 +50,13 @@ namespace Gartetix.GartetixX.Tests
         }
 
         [Fact]
-        public void KeyExistsForAKeyWithADefaultValueAndNotForAMissingKey()
+        public void KeyExistsForAnExistingKeyAndNotForAMissingKey()
         {
             _registry.WriteString("Sub", "", "value");
+            _registry.WriteString("Other", "Name", "value");
 
             Assert.True(_registry.KeyExists("Sub"));
+            Assert.True(_registry.KeyExists("Other"));
             Assert.False(_registry.KeyExists("Missing"));
         }
 

@@ -8,6 +8,7 @@ namespace Gartetix.GartetixX.Crypto
     {
         #region Private Properties
 
+        private RegistryKey _rootRegistryKey;
         private string _rootKey;
         private string _key;
         private string _passPhrase;
@@ -24,6 +25,7 @@ namespace Gartetix.GartetixX.Crypto
         /// <param name="aPassPhrase"></param>
         public SecuredRegistry(RegistryKey aRootKey, string aKey, string aPassPhrase)
         {
+            _rootRegistryKey = aRootKey;
             _rootKey = StringExtension.Append(aRootKey.Name, "\\");
             _key = StringExtension.Append(aKey, "\\");
             _passPhrase = aPassPhrase;
@@ -40,7 +42,10 @@ namespace Gartetix.GartetixX.Crypto
         /// <returns></returns>
         public bool KeyExists(string aKey)
         {
-            return (Microsoft.Win32.Registry.GetValue(_rootKey + _key + aKey, "", null) != null);
+            using (RegistryKey mKey = _rootRegistryKey.OpenSubKey(_key + aKey))
+            {
+                return (mKey != null);
+            }
         }
 
         //Metodi da utilizzare per recuperare/scrivere nel registro
