@@ -1,6 +1,4 @@
 using Gartetix.GartetixX.Tools;
-using System;
-using System.Security.Cryptography;
 
 namespace Gartetix.GartetixX.Crypto
 {

@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using Gartetix.GartetixX.Tools;
-using System.Security.Cryptography;
 
 namespace Gartetix.GartetixX.Crypto
 {

@@ -1,10 +1,7 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.IO;
 using System.Security.Cryptography;
-using Gartetix.GartetixX.Tools;
-using System.Runtime.CompilerServices;
 
 namespace Gartetix.GartetixX.Crypto
 {
