@@ -8,13 +8,12 @@ namespace Gartetix.GartetixX.Crypto
 
         public static bool ValidatePassword(string aPassword, string aCorrectHash)
         {
-            string testHash = CreateHash(aPassword); 
-            return aCorrectHash == testHash;
+            return aCorrectHash == CreateHash(aPassword);
         }
 
         public static bool ValidatePasswordHash(string aPasswordHash, string aCorrectHash)
         {
-         	return aCorrectHash == aPasswordHash;
+            return aCorrectHash == aPasswordHash;
         }
     }
 }
